@@ -128,6 +128,7 @@ namespace GeneXus.Programs
 					if ( ! AV10error )
 					{
 						AV24CFEs_Anulados_x_RechazoDGI.FromXml(AV8XML, "");
+						new getrechazosdgieeid(context ).execute(  AV9empresaID, out  AV26RechazosDGIEEId) ;
 						S1183 ();
 						if (returnInSub) {
 							pr_default.close(0);
@@ -465,6 +466,95 @@ namespace GeneXus.Programs
 		private bool aP3_error ;
 		private SdtCFEs_Anulados_x_RechazoDGI AV24CFEs_Anulados_x_RechazoDGI ;
 		private SdtCFEAnulado AV25CFEAnulado ;
+	}
+
+	public class procesaranuladosdgiee__default : DataStoreHelperBase, IDataStoreHelper
+	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				new ForEachCursor(def[0])
+				,new UpdateCursor(def[1])
+				,new ForEachCursor(def[2])
+				,new UpdateCursor(def[3])
+				,new UpdateCursor(def[4])
+				,new UpdateCursor(def[5])
+			};
+		}
+
+		private static CursorDef[] def;
+		private void cursorDefinitions( )
+		{
+			if ( def == null )
+			{
+				Object[] prmP003U2;
+				prmP003U2 = new Object[] {
+				new ParDef("@AV9empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV16MailMensajeId",GXType.Int64,10,0)
+				};
+				Object[] prmP003U3;
+				prmP003U3 = new Object[] {
+				new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@RechazosDGIEEId",GXType.Int64,10,0) ,
+				new ParDef("@RechazosDGIEELinId",GXType.Int16,4,0) ,
+				new ParDef("@RechazosDGIEELinTipoCFE",GXType.Int16,3,0) ,
+				new ParDef("@RechazosDGIEELinSerie",GXType.VarChar,2,0) ,
+				new ParDef("@RechazosDGIEELinNroCFE",GXType.Int32,7,0) ,
+				new ParDef("@RechazosDGIEELinFechaCFE",GXType.Date,8,0) ,
+				new ParDef("@RechazosDGIEELinMotivo_Cod",GXType.VarChar,4,0) ,
+				new ParDef("@RechazosDGIEELinMotivo_Glosa",GXType.VarChar,500,0)
+				};
+				Object[] prmP003U4;
+				prmP003U4 = new Object[] {
+				new ParDef("@AV9empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV25CFEAnulado__Gxtpr_Serie",GXType.VarChar,2,0) ,
+				new ParDef("@AV25CFEAnulado__Gxtpr_Nrocfe",GXType.Int32,7,0) ,
+				new ParDef("@AV24CFEs_Anulados_x_RechazoDGI__Gxtpr_Caratula__Gxtpr_Rucemisor",GXType.Int64,12,0) ,
+				new ParDef("@AV25CFEAnulado__Gxtpr_Tipocfe",GXType.Int16,3,0)
+				};
+				Object[] prmP003U5;
+				prmP003U5 = new Object[] {
+				new ParDef("@FEEstadoEntreEmpresas",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@FEEstadoEntreEmpresas",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@FEFacturaEmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@FEFacturaFechaAlta",GXType.Date,8,0) ,
+				new ParDef("@FEFacturaCFEId",GXType.Int64,10,0)
+				};
+				Object[] prmP003U6;
+				prmP003U6 = new Object[] {
+				new ParDef("@FERechazoEEEmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@FERechazoEEFechaAlta",GXType.Date,8,0) ,
+				new ParDef("@FERechazoEECFEId",GXType.Int64,10,0) ,
+				new ParDef("@FERechazoEEMotivo",GXType.VarChar,4,0) ,
+				new ParDef("@FERechazoEEGlosa",GXType.VarChar,500,0){Nullable=true} ,
+				new ParDef("@FERechazoEEGlosa",GXType.VarChar,500,0){Nullable=true} ,
+				new ParDef("@FERechazoEEDescripcion",GXType.VarChar,500,0){Nullable=true} ,
+				new ParDef("@FERechazoEEDescripcion",GXType.VarChar,500,0){Nullable=true}
+				};
+				Object[] prmP003U7;
+				prmP003U7 = new Object[] {
+				new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@RechazosDGIEEId",GXType.Int64,10,0) ,
+				new ParDef("@RechazosDGIEERUTEmisor",GXType.Int64,12,0) ,
+				new ParDef("@RechazosDGIEERUTReceptor",GXType.Int64,12,0) ,
+				new ParDef("@RechazosDGIEECantCFEAnulados",GXType.Int16,4,0) ,
+				new ParDef("@RechazosDGIEEIdComunicacion",GXType.Int64,10,0) ,
+				new ParDef("@RechazosDGIEEXML",GXType.LongVarChar,2097152,0) ,
+				new ParDef("@RechazosDGIEEExterno",GXType.Int16,1,0) ,
+				new ParDef("@RechazosDGIEEXMLProcesado",GXType.Int16,1,0)
+				};
+				def= new CursorDef[] {
+					new CursorDef("P003U2", "SELECT T1.MailMensajeId, T1.EmpresaId, T2.MailMensajeBodyAttachmentFileN, T2.MailMensajeBodyAttachmentFileT, T2.MailMensajeBodyAttachmentId, T2.MailMensajeBodyAttachmentFile FROM (MailMensajesBody T1 INNER JOIN MailMensajesBodyAttachments T2 ON T2.MailMensajeId = T1.MailMensajeId) WHERE T1.EmpresaId = @AV9empresaID and T1.MailMensajeId = @AV16MailMensajeId ORDER BY T1.EmpresaId, T1.MailMensajeId, T2.MailMensajeBodyAttachmentId ",true, GxErrorMask.GX_NOMASK, false, this,prmP003U2,100, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P003U3", "SAVEPOINT gxupdate;INSERT INTO RechazosDGIEECFE(EmpresaId, RechazosDGIEEId, RechazosDGIEELinId, RechazosDGIEELinTipoCFE, RechazosDGIEELinSerie, RechazosDGIEELinNroCFE, RechazosDGIEELinFechaCFE, RechazosDGIEELinMotivo_Cod, RechazosDGIEELinMotivo_Glosa) VALUES(@EmpresaId, @RechazosDGIEEId, @RechazosDGIEELinId, @RechazosDGIEELinTipoCFE, @RechazosDGIEELinSerie, @RechazosDGIEELinNroCFE, @RechazosDGIEELinFechaCFE, @RechazosDGIEELinMotivo_Cod, @RechazosDGIEELinMotivo_Glosa);RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003U3)
+					,new CursorDef("P003U4", "SELECT FEFacturaEsExterna, FEIDDocTipoCFE, FEIDDocSerie, FEIDDocNro, FERECDocRecep, FEEMIRUCEmisor, EmpresaId, FEEstadoEntreEmpresas, FEFacturaCFEId AS FECabId, FEFacturaFechaAlta AS FEFechaAlta FROM FEFactura WHERE (EmpresaId = @AV9empresaID and FEIDDocSerie = @AV25CFEAnulado__Gxtpr_Serie and FEIDDocNro = @AV25CFEAnulado__Gxtpr_Nrocfe and FEEMIRUCEmisor = @AV24CFEs_Anulados_x_RechazoDGI__Gxtpr_Caratula__Gxtpr_Rucemisor and FEIDDocTipoCFE = @AV25CFEAnulado__Gxtpr_Tipocfe) AND (FEFacturaEsExterna = 1) ORDER BY EmpresaId, FEIDDocSerie, FEIDDocNro  FOR UPDATE",true, GxErrorMask.GX_NOMASK, false, this,prmP003U4,100, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P003U5", "SAVEPOINT gxupdate;UPDATE FEFactura SET FEEstadoEntreEmpresas=@FEEstadoEntreEmpresas  WHERE EmpresaId = @FEFacturaEmpresaId AND FEFacturaFechaAlta = @FEFacturaFechaAlta AND FEFacturaCFEId = @FEFacturaCFEId;RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003U5)
+					,new CursorDef("P003U6", "SAVEPOINT gxupdate;INSERT INTO FacturaElectronicaMotivoDeRecE(FERechazoEEEmpresaId, FERechazoEEFechaAlta, FERechazoEECFEId, FERechazoEEMotivo, FERechazoEEGlosa, FERechazoEEDescripcion) VALUES (@FERechazoEEEmpresaId, @FERechazoEEFechaAlta, @FERechazoEECFEId, @FERechazoEEMotivo, @FERechazoEEGlosa, @FERechazoEEDescripcion);RELEASE gxupdate",GxErrorMask.GX_NOMASK,prmP003U6)
+					,new CursorDef("P003U7", "SAVEPOINT gxupdate;INSERT INTO RechazosDGIEE(EmpresaId, RechazosDGIEEId, RechazosDGIEERUTEmisor, RechazosDGIEERUTReceptor, RechazosDGIEECantCFEAnulados, RechazosDGIEEIdComunicacion, RechazosDGIEEXML, RechazosDGIEEExterno, RechazosDGIEEXMLProcesado) VALUES(@EmpresaId, @RechazosDGIEEId, @RechazosDGIEERUTEmisor, @RechazosDGIEERUTReceptor, @RechazosDGIEECantCFEAnulados, @RechazosDGIEEIdComunicacion, @RechazosDGIEEXML, @RechazosDGIEEExterno, @RechazosDGIEEXMLProcesado);RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003U7)
+				};
+			}
+		}
+
 	}
 
 }

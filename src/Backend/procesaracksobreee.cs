@@ -463,4 +463,93 @@ namespace GeneXus.Programs {
 		private SdtACKMotivosRechazoCF AV17ACKMotivosRechazoCF ;
 	}
 
+	public class procesaracksobreee__default : DataStoreHelperBase, IDataStoreHelper
+	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				new ForEachCursor(def[0])
+				,new ForEachCursor(def[1])
+				,new UpdateCursor(def[2])
+				,new UpdateCursor(def[3])
+				,new UpdateCursor(def[4])
+				,new ForEachCursor(def[5])
+				,new UpdateCursor(def[6])
+			};
+		}
+
+		private static CursorDef[] def;
+		private void cursorDefinitions( )
+		{
+			if ( def == null )
+			{
+				Object[] prmP003S2;
+				prmP003S2 = new Object[] {
+				new ParDef("@AV10empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV18MailMensajeId",GXType.Int64,10,0)
+				};
+				Object[] prmP003S3;
+				prmP003S3 = new Object[] {
+				new ParDef("@AV10empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV8ACKSobre__Gxtpr_Caratula__Gxtpr_Idemisor",GXType.Int64,10,0) ,
+				new ParDef("@AV27SobreEERUTEmisor",GXType.Int64,12,0) ,
+				new ParDef("@AV28SobreEERUTReceptor",GXType.Int64,12,0)
+				};
+				Object[] prmP003S4;
+				prmP003S4 = new Object[] {
+				new ParDef("@SobreEEEstado",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@SobreEEEstado",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@SobreEEACKCFERecGen",GXType.Int16,1,0){Nullable=true} ,
+				new ParDef("@SobreEEACKCFERecGen",GXType.Int16,1,0){Nullable=true} ,
+				new ParDef("@SobreEEACKSobreRecGen",GXType.Int16,1,0){Nullable=true} ,
+				new ParDef("@SobreEEACKSobreRecGen",GXType.Int16,1,0){Nullable=true} ,
+				new ParDef("@SobreEEACKSobre",GXType.Byte,1024,8000){Nullable=true} ,
+				new ParDef("@SobreEEACKSobre",GXType.Byte,1024,8000){Nullable=true} ,
+				new ParDef("@SobreeEENomArch",GXType.VarChar,50,0){Nullable=true} ,
+				new ParDef("@SobreeEENomArch",GXType.VarChar,50,0){Nullable=true} ,
+				new ParDef("@SobreEEEmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@SobreEEId",GXType.Int64,10,0) ,
+				new ParDef("@SobreEEId",GXType.Int64,10,0)
+				};
+				Object[] prmP003S5;
+				prmP003S5 = new Object[] {
+				new ParDef("@AV10empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV16SobreEEId",GXType.Int64,10,0)
+				};
+				Object[] prmP003S6;
+				prmP003S6 = new Object[] {
+				new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@SobreEEId",GXType.Int64,10,0){Nullable=true} ,
+				new ParDef("@SobreEEId",GXType.Int64,10,0){Nullable=true} ,
+				new ParDef("@SobreEEMotivo",GXType.VarChar,4,0) ,
+				new ParDef("@SobreEEGlosa",GXType.VarChar,500,0)
+				};
+				Object[] prmP003S7;
+				prmP003S7 = new Object[] {
+				new ParDef("@AV10empresaID",GXType.Int64,10,0) ,
+				new ParDef("@AV16SobreEEId",GXType.Int64,10,0)
+				};
+				Object[] prmP003S8;
+				prmP003S8 = new Object[] {
+				new ParDef("@FEEstadoEntreEmpresas",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@FEEstadoEntreEmpresas",GXType.VarChar,2,0){Nullable=true} ,
+				new ParDef("@FEFacturaEmpresaId",GXType.Int64,10,0) ,
+				new ParDef("@FEFacturaFechaAlta",GXType.Date,8,0) ,
+				new ParDef("@FEFacturaCFEId",GXType.Int64,10,0)
+				};
+				def= new CursorDef[] {
+					new CursorDef("P003S2", "SELECT T1.MailMensajeId, T1.EmpresaId, T2.MailMensajeBodyAttachmentFileN, T2.MailMensajeBodyAttachmentFileT, T2.MailMensajeBodyAttachmentId, T2.MailMensajeBodyAttachmentFile FROM (MailMensajesBody T1 INNER JOIN MailMensajesBodyAttachments T2 ON T2.MailMensajeId = T1.MailMensajeId) WHERE T1.EmpresaId = @AV10empresaID and T1.MailMensajeId = @AV18MailMensajeId ORDER BY T1.EmpresaId, T1.MailMensajeId, T2.MailMensajeBodyAttachmentId ",true, GxErrorMask.GX_NOMASK, false, this,prmP003S2,100, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P003S3", "SELECT T1.SobreEEExterno, T1.SobreEERUTReceptor, T1.SobreEERUTEmisor, T1.SobreEEId, T1.EmpresaId, T1.SobreEEEstado, T1.SobreEEACKCFERecGen, T1.SobreEEACKSobreRecGen, T1.SobreEEACKSobre, T1.SobreEEFecha, T1.SobreeEENomArch FROM SobreEE T1 WHERE (T1.EmpresaId = @AV10empresaID and ((T1.SobreEEExterno = 1) or (SubString(T1.SobreeEENomArch,1,3) = 'Sob') and (T1.SobreEEExterno = 0))) AND (T1.SobreEEIdEmisor = @AV8ACKSobre__Gxtpr_Caratula__Gxtpr_Idemisor and T1.SobreEERUTReceptor = @AV27SobreEERUTEmisor and T1.SobreEEExterno = 1) AND (T1.SobreEERUTEmisor = @AV28SobreEERUTReceptor) ORDER BY T1.EmpresaId, T1.SobreEERUTEmisor, T1.SobreEERUTReceptor  FOR UPDATE OF T1",true, GxErrorMask.GX_NOMASK, false, this,prmP003S3,1, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P003S4", "SAVEPOINT gxupdate;UPDATE SobreEE SET SobreEEEstado=@SobreEEEstado, SobreEEACKCFERecGen=@SobreEEACKCFERecGen, SobreEEACKSobreRecGen=@SobreEEACKSobreRecGen, SobreEEACKSobre=@SobreEEACKSobre, SobreeEENomArch=@SobreeEENomArch  WHERE EmpresaId = @SobreEEEmpresaId AND SobreEEId = @SobreEEId;RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003S4)
+					,new CursorDef("P003S5", "SAVEPOINT gxupdate;DELETE FROM SobreEERechazo  WHERE EmpresaId = @AV10empresaID and SobreEEId = @AV16SobreEEId;RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003S5)
+					,new CursorDef("P003S6", "SAVEPOINT gxupdate;INSERT INTO SobreEERechazo(EmpresaId, SobreEEId, SobreEEMotivo, SobreEEGlosa) VALUES(@EmpresaId, @SobreEEId, @SobreEEMotivo, @SobreEEGlosa);RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003S6)
+					,new CursorDef("P003S7", "SELECT FEFacturaEsExterna, SobreEEId, EmpresaId, FEEstadoEntreEmpresas, FEFacturaFechaAlta AS FEFechaAlta, FEFacturaCFEId AS FECabId FROM FEFactura WHERE (EmpresaId = @AV10empresaID and SobreEEId = @AV16SobreEEId) AND (FEFacturaEsExterna = 1) ORDER BY EmpresaId, SobreEEId  FOR UPDATE",true, GxErrorMask.GX_NOMASK, false, this,prmP003S7,100, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P003S8", "SAVEPOINT gxupdate;UPDATE FEFactura SET FEEstadoEntreEmpresas=@FEEstadoEntreEmpresas  WHERE  (FEEstadoEntreEmpresas <> @FEEstadoEntreEmpresas or FEEstadoEntreEmpresas IS NULL) AND EmpresaId = @FEFacturaEmpresaId AND FEFacturaFechaAlta = @FEFacturaFechaAlta AND FEFacturaCFEId = @FEFacturaCFEId;RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP003S8)
+				};
+			}
+		}
+
+	}
+
 }

@@ -1017,4 +1017,104 @@ namespace GeneXus.Programs {
       private SdtACKSobre_Detalle AV65ACKSobre_Detalle ;
    }
 
+   public class procesarsobreee__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+             new ForEachCursor(def[0])
+            ,new UpdateCursor(def[1])
+            ,new ForEachCursor(def[2])
+            ,new UpdateCursor(def[3])
+            ,new UpdateCursor(def[4])
+          }
+       ;
+      }
+
+      private static CursorDef[] def;
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            Object[] prmP002O2;
+            prmP002O2 = new Object[] {
+            new ParDef("@AV76empresaID",GXType.Int64,10,0) ,
+            new ParDef("@AV94mailMensajeId",GXType.Int64,10,0)
+            };
+            Object[] prmP002O3;
+            prmP002O3 = new Object[] {
+            new ParDef("@MailMensajeProcesado",GXType.Int16,1,0) ,
+            new ParDef("@MailMensajeError",GXType.VarChar,2000,0) ,
+            new ParDef("@MailMensajeErrorBool",GXType.Int16,1,0) ,
+            new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+            new ParDef("@MailMensajeId",GXType.Int64,10,0)
+            };
+            Object[] prmP002O4;
+            prmP002O4 = new Object[] {
+            new ParDef("@AV76empresaID",GXType.Int64,10,0) ,
+            new ParDef("@AV86filename",GXType.VarChar,50,0)
+            };
+            Object[] prmP002O5;
+            prmP002O5 = new Object[] {
+            new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+            new ParDef("@SobreEEId",GXType.Int64,10,0) ,
+            new ParDef("@SobreEEFecha",GXType.Date,8,0){Nullable=true} ,
+            new ParDef("@SobreEEFecha",GXType.Date,8,0){Nullable=true} ,
+            new ParDef("@SobreEEFechaHora",GXType.DateTime,8,5){Nullable=true} ,
+            new ParDef("@SobreEEFechaHora",GXType.DateTime,8,5){Nullable=true} ,
+            new ParDef("@SobreEEXMLGenerado",GXType.LongVarChar,2097152,0){Nullable=true} ,
+            new ParDef("@SobreEEXMLGenerado",GXType.LongVarChar,2097152,0){Nullable=true} ,
+            new ParDef("@SobreEEIdReceptor",GXType.Int64,10,0){Nullable=true} ,
+            new ParDef("@SobreEEIdReceptor",GXType.Int64,10,0){Nullable=true} ,
+            new ParDef("@SobreEEEnviado",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEEnviado",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEEstado",GXType.VarChar,2,0){Nullable=true} ,
+            new ParDef("@SobreEEEstado",GXType.VarChar,2,0){Nullable=true} ,
+            new ParDef("@SobreEEACKSobreRecGen",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEACKSobreRecGen",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEACKCFERecGen",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEACKCFERecGen",GXType.Int16,1,0){Nullable=true} ,
+            new ParDef("@SobreEEACKSobre",GXType.Byte,1024,8000){Nullable=true} ,
+            new ParDef("@SobreEEACKSobre",GXType.Byte,1024,8000){Nullable=true} ,
+            new ParDef("@SobreEEACKCFE",GXType.Byte,1024,8000){Nullable=true} ,
+            new ParDef("@SobreEEACKCFE",GXType.Byte,1024,8000){Nullable=true} ,
+            new ParDef("@SobreEECorreoDestinatario",GXType.VarChar,100,0){Nullable=true} ,
+            new ParDef("@SobreEECorreoDestinatario",GXType.VarChar,100,0){Nullable=true} ,
+            new ParDef("@SobreEERUTReceptor",GXType.Int64,12,0){Nullable=true} ,
+            new ParDef("@SobreEERUTReceptor",GXType.Int64,12,0){Nullable=true} ,
+            new ParDef("@SobreEERUTEmisor",GXType.Int64,12,0){Nullable=true} ,
+            new ParDef("@SobreEERUTEmisor",GXType.Int64,12,0){Nullable=true} ,
+            new ParDef("@SobreEECantCFE",GXType.Int16,4,0){Nullable=true} ,
+            new ParDef("@SobreEECantCFE",GXType.Int16,4,0){Nullable=true} ,
+            new ParDef("@SobreEECorreoOrigen",GXType.VarChar,100,0){Nullable=true} ,
+            new ParDef("@SobreEECorreoOrigen",GXType.VarChar,100,0){Nullable=true} ,
+            new ParDef("@SobreEEEnvioError",GXType.LongVarChar,2097152,0){Nullable=true} ,
+            new ParDef("@SobreEEEnvioError",GXType.LongVarChar,2097152,0){Nullable=true} ,
+            new ParDef("@SobreeEENomArch",GXType.VarChar,50,0){Nullable=true} ,
+            new ParDef("@SobreeEENomArch",GXType.VarChar,50,0){Nullable=true} ,
+            new ParDef("@SobreEEIdEmisor",GXType.Int64,10,0){Nullable=true} ,
+            new ParDef("@SobreEEIdEmisor",GXType.Int64,10,0){Nullable=true} ,
+            new ParDef("@SobreEEExterno",GXType.Int16,1,0) ,
+            new ParDef("@SobreEEACKCFEEnviado",GXType.Int16,1,0) ,
+            new ParDef("@SobreEEACKSobreEnviado",GXType.Int16,1,0)
+            };
+            Object[] prmP002O6;
+            prmP002O6 = new Object[] {
+            new ParDef("@EmpresaId",GXType.Int64,10,0) ,
+            new ParDef("@SobreEEId",GXType.Int64,10,0) ,
+            new ParDef("@SobreEEMotivo",GXType.VarChar,4,0) ,
+            new ParDef("@SobreEEGlosa",GXType.VarChar,500,0)
+            };
+            def= new CursorDef[] {
+                new CursorDef("P002O2", "SELECT T1.MailMensajeId, T1.EmpresaId, T2.MailMensajeBodyAttachmentFileN, T2.MailMensajeBodyAttachmentFileT, T1.MailMensajeFrom, T1.MailMensajeTo, T1.MailMensajeFechaHoraRecepcion, T1.MailMensajeProcesado, T1.MailMensajeError, T1.MailMensajeErrorBool, T2.MailMensajeBodyAttachmentId, T2.MailMensajeBodyAttachmentFile FROM (MailMensajesBody T1 INNER JOIN MailMensajesBodyAttachments T2 ON T2.MailMensajeId = T1.MailMensajeId) WHERE T1.EmpresaId = @AV76empresaID and T1.MailMensajeId = @AV94mailMensajeId ORDER BY T1.EmpresaId, T1.MailMensajeId, T2.MailMensajeBodyAttachmentId  FOR UPDATE OF T1",true, GxErrorMask.GX_NOMASK, false, this,prmP002O2,100, GxCacheFrequency.OFF ,false,false )
+               ,new CursorDef("P002O3", "SAVEPOINT gxupdate;UPDATE MailMensajesBody SET MailMensajeProcesado=@MailMensajeProcesado, MailMensajeError=@MailMensajeError, MailMensajeErrorBool=@MailMensajeErrorBool  WHERE EmpresaId = @EmpresaId AND MailMensajeId = @MailMensajeId;RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP002O3)
+               ,new CursorDef("P002O4", "SELECT EmpresaId, SobreeEENomArch, SobreEEId FROM SobreEE WHERE EmpresaId = @AV76empresaID and SobreeEENomArch = @AV86filename ORDER BY EmpresaId ",true, GxErrorMask.GX_NOMASK, false, this,prmP002O4,100, GxCacheFrequency.OFF ,false,false )
+               ,new CursorDef("P002O5", "SAVEPOINT gxupdate;INSERT INTO SobreEE(EmpresaId, SobreEEId, SobreEEFecha, SobreEEFechaHora, SobreEEXMLGenerado, SobreEEIdReceptor, SobreEEEnviado, SobreEEEstado, SobreEEACKSobreRecGen, SobreEEACKCFERecGen, SobreEEACKSobre, SobreEEACKCFE, SobreEECorreoDestinatario, SobreEERUTReceptor, SobreEERUTEmisor, SobreEECantCFE, SobreEECorreoOrigen, SobreEEEnvioError, SobreeEENomArch, SobreEEIdEmisor, SobreEEExterno, SobreEEACKCFEEnviado, SobreEEACKSobreEnviado) VALUES(@EmpresaId, @SobreEEId, @SobreEEFecha, @SobreEEFechaHora, @SobreEEXMLGenerado, @SobreEEIdReceptor, @SobreEEEnviado, @SobreEEEstado, @SobreEEACKSobreRecGen, @SobreEEACKCFERecGen, @SobreEEACKSobre, @SobreEEACKCFE, @SobreEECorreoDestinatario, @SobreEERUTReceptor, @SobreEERUTEmisor, @SobreEECantCFE, @SobreEECorreoOrigen, @SobreEEEnvioError, @SobreeEENomArch, @SobreEEIdEmisor, @SobreEEExterno, @SobreEEACKCFEEnviado, @SobreEEACKSobreEnviado);RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP002O5)
+               ,new CursorDef("P002O6", "SAVEPOINT gxupdate;INSERT INTO SobreEERechazo(EmpresaId, SobreEEId, SobreEEMotivo, SobreEEGlosa) VALUES(@EmpresaId, @SobreEEId, @SobreEEMotivo, @SobreEEGlosa);RELEASE gxupdate", GxErrorMask.GX_NOMASK,prmP002O6)
+            };
+         }
+      }
+   }
+
 }
