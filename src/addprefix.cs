@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class addprefix : GXProcedure
 	{
-		public addprefix( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public addprefix( IGxContext context )
 		{
 			this.context = context;

@@ -11,14 +11,6 @@ namespace GeneXus.Programs
 {
 	public class firmarxml : GXProcedure
 	{
-		public firmarxml( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public firmarxml( IGxContext context )
 		{
 			this.context = context;

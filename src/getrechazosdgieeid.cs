@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class getrechazosdgieeid : GXProcedure
 	{
-		public getrechazosdgieeid( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public getrechazosdgieeid( IGxContext context )
 		{
 			this.context = context;

@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class getsobreeeid : GXProcedure
 	{
-		public getsobreeeid( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public getsobreeeid( IGxContext context )
 		{
 			this.context = context;

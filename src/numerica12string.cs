@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class numerica12string : GXProcedure
 	{
-		public numerica12string( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public numerica12string( IGxContext context )
 		{
 			this.context = context;

@@ -7,15 +7,6 @@ namespace GeneXus.Programs
 {
 	public class prcactualizarmail : GXProcedure
 	{
-		public prcactualizarmail( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			dsDefault = context.GetDataStore("Default");
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcactualizarmail( IGxContext context )
 		{
 			this.context = context;

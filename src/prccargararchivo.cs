@@ -6,14 +6,6 @@ namespace GeneXus.Programs
 {
 	public class prccargararchivo : GXProcedure
 	{
-		public prccargararchivo( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prccargararchivo( IGxContext context )
 		{
 			this.context = context;

@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class prcconvertirfechadateastringnum : GXProcedure
 	{
-		public prcconvertirfechadateastringnum( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcconvertirfechadateastringnum( IGxContext context )
 		{
 			this.context = context;

@@ -8,14 +8,6 @@ namespace GeneXus.Programs
 {
 	public class prccrearadjuntospunto : GXProcedure
 	{
-		public prccrearadjuntospunto( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prccrearadjuntospunto( IGxContext context )
 		{
 			this.context = context;

@@ -6,14 +6,6 @@ namespace GeneXus.Programs
 {
 	public class prcdebug : GXProcedure
 	{
-		public prcdebug( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcdebug( IGxContext context )
 		{
 			this.context = context;

@@ -6,14 +6,6 @@ namespace GeneXus.Programs
 {
 	public class prcdebugfile : GXProcedure
 	{
-		public prcdebugfile( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcdebugfile( IGxContext context )
 		{
 			this.context = context;

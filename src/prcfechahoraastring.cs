@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class prcfechahoraastring : GXProcedure
 	{
-		public prcfechahoraastring( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcfechahoraastring( IGxContext context )
 		{
 			this.context = context;

@@ -8,14 +8,6 @@ namespace GeneXus.Programs
 {
 	public class prcgetparm : GXProcedure
 	{
-		public prcgetparm( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcgetparm( IGxContext context )
 		{
 			this.context = context;

@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class prcgetruc : GXProcedure
 	{
-		public prcgetruc( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcgetruc( IGxContext context )
 		{
 			this.context = context;

@@ -8,14 +8,6 @@ namespace GeneXus.Programs
 {
 	public class prcstringdgiafecha : GXProcedure
 	{
-		public prcstringdgiafecha( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public prcstringdgiafecha( IGxContext context )
 		{
 			this.context = context;

@@ -9,15 +9,6 @@ namespace GeneXus.Programs
 {
 	public class sobreabasededatos : GXProcedure
 	{
-		public sobreabasededatos( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			dsDefault = context.GetDataStore("Default");
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public sobreabasededatos( IGxContext context )
 		{
 			this.context = context;

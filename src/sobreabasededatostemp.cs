@@ -7,14 +7,6 @@ namespace GeneXus.Programs
 {
 	public class sobreabasededatostemp : GXProcedure
 	{
-		public sobreabasededatostemp( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public sobreabasededatostemp( IGxContext context )
 		{
 			this.context = context;

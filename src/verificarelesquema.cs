@@ -8,14 +8,6 @@ namespace GeneXus.Programs
 {
 	public class verificarelesquema : GXProcedure
 	{
-		public verificarelesquema( )
-		{
-			context = new GxContext( );
-			DataStoreUtil.LoadDataStores( context);
-			IsMain = true;
-			context.SetDefaultTheme("Classic");
-		}
-
 		public verificarelesquema( IGxContext context )
 		{
 			this.context = context;

@@ -23,12 +23,6 @@ namespace GeneXus.Programs
 			context.SetDefaultTheme("Classic");
 		}
 
-		public aprocesoprocesarcorreosee( IGxContext context )
-		{
-			this.context = context;
-			IsMain = false;
-		}
-
 		public void execute( )
 		{
 			initialize();
