@@ -44,14 +44,15 @@ namespace GeneXus.Programs
 			AV14FechaAlta = DateTimeUtil.ServerNow( context, "DEFAULT").Date;
 			AV15doc.LoadXml(AV10xml);
 			AV16nro = 0;
+			/* Using cursor P004E2 */
+			pr_default.execute(0, new Object[] {AV8empresaId, AV14FechaAlta});
+			A3FECabId = P004E2_A40000GXC1[0];
+			pr_default.close(0);
 			foreach ( XmlElement AV17CFE_Adenda in AV15doc.GetElementsByTagName("CFE_Adenda", "http://cfe.dgi.gub.uy") )
 			{
 				AV18CFE = AV17CFE_Adenda["CFE", "http://cfe.dgi.gub.uy"];
 				AV16nro = (short)(AV16nro+1);
-				/* Using cursor P004E2 */
-				pr_default.execute(0, new Object[] {AV8empresaId, AV14FechaAlta});
-				A3FECabId = (long)(P004E2_A40000GXC1[0]+1);
-				pr_default.close(0);
+				A3FECabId = (long)(A3FECabId+1);
 				A1EmpresaId = AV8empresaId;
 				A2FEFechaAlta = AV14FechaAlta;
 				A236SobreEEId = AV9sobreEEId;
