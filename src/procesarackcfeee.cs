@@ -141,6 +141,7 @@ public class procesarackcfeee : GXProcedure
                /* Using cursor P003T3 */
                pr_default.execute(1, new Object[] {AV10empresaID, AV21ACKCFE.gxTpr_Caratula.gxTpr_Idemisor, AV25SobreEERUTEmisor, AV26SobreEERUTReceptor});
                AV36GXLvl48 = 0;
+               AV15SobreEEId = 0;
                while ( (pr_default.getStatus(1) != 101) )
                {
                   A360SobreEEExterno = P003T3_A360SobreEEExterno[0];
@@ -187,6 +188,10 @@ public class procesarackcfeee : GXProcedure
                }
                if ( ! (0==AV15SobreEEId) )
                {
+                  if ( AV21ACKCFE.gxTpr_Ackcfe_det.Count >= 1 )
+                  {
+                     AV22ACKCFE_Det = ((SdtACKCFE_Det)AV21ACKCFE.gxTpr_Ackcfe_det.Item(1));
+                  }
                   if ( AV22ACKCFE_Det.gxTpr_Motivosrechazocf.Count >= 1 )
                   {
                      AV16ACKMotivosRechazoCF = ((SdtACKMotivosRechazoCF)AV22ACKCFE_Det.gxTpr_Motivosrechazocf.Item(1));

@@ -11,8 +11,8 @@ public class ProcesarACKEETests
 		+ "<Detalle><Estado>BS</Estado><MotivosRechazo><Motivo>S02</Motivo><Glosa>RUC</Glosa></MotivosRechazo>"
 		+ "<MotivosRechazo><Motivo>S05</Motivo><Glosa>Cantidad</Glosa></MotivosRechazo></Detalle></ACKSobre>";
 
-	static string AckCfe(int ordinal2) =>
-		$"<ACKCFE xmlns=\"http://cfe.dgi.gub.uy\"><Caratula>{Caratula}<IDEmisor>{Env.IdEmisor}</IDEmisor><NomArch>{Env.SobreFile}</NomArch></Caratula>"
+	static string AckCfe(int ordinal2, long idEmisor = Env.IdEmisor) =>
+		$"<ACKCFE xmlns=\"http://cfe.dgi.gub.uy\"><Caratula>{Caratula}<IDEmisor>{idEmisor}</IDEmisor><NomArch>{Env.SobreFile}</NomArch></Caratula>"
 		+ "<ACKCFE_Det><Nro_ordinal>1</Nro_ordinal><Estado>AE</Estado></ACKCFE_Det>"
 		+ $"<ACKCFE_Det><Nro_ordinal>{ordinal2}</Nro_ordinal><Estado>BE</Estado><MotivosRechazoCF><Motivo>E05</Motivo><Glosa>Formato</Glosa><Detalle>Falta MntTotal</Detalle></MotivosRechazoCF></ACKCFE_Det></ACKCFE>";
 
@@ -39,6 +39,34 @@ public class ProcesarACKEETests
 		Assert.True(err);
 		Assert.Equal("No se encontro el sobre", msg);
 		Assert.Equal("AS", env.Get("SELECT SobreEEEstado FROM SobreEE"));
+	}
+
+	[Fact]
+	public void AckSobreForNoStoredSobreAfterAnotherInTheSameMailLeavesThatSobreAlone()
+	{
+		using var env = new Env();
+		env.StoredSobre();
+		var mail = env.Mail("ACKSobre.xml", AckSobre(Env.IdEmisor));
+		env.Attach(mail, 2, "ACKSobre78.xml", AckSobre(78).Replace("S05", "S07"));
+		new procesaracksobreee().execute(Env.Empresa, mail, out var msg, out var err);
+		Assert.True(err);
+		Assert.Equal("No se encontro el sobre", msg);
+		Assert.Equal("S02,S05", env.Get("SELECT string_agg(SobreEEMotivo, ',' ORDER BY SobreEEMotivo) FROM SobreEERechazo"));
+	}
+
+	// The first ACKCFE of the mail ends on an E02; the second is judged on its own: found, it marks its CFEs; not found, none.
+	[Theory]
+	[InlineData(Env.IdEmisor, "BE,BE")]
+	[InlineData(78L, "AE,BE")]
+	public void SecondAckCfeOfAMailIsJudgedOnItsOwn(long idEmisor, string estados)
+	{
+		using var env = new Env();
+		env.StoredSobre();
+		var mail = env.Mail("ACKCFE.xml", AckCfe(2).Replace("E05", "E02"));
+		env.Attach(mail, 2, "ACKCFE2.xml", AckCfe(2, idEmisor).Replace("<Estado>AE</Estado>", "<Estado>BE</Estado>"));
+		new procesarackcfeee().execute(Env.Empresa, mail, out var msg, out var err);
+		Assert.Equal(idEmisor != Env.IdEmisor, err);
+		Assert.Equal(estados, env.Get("SELECT string_agg(FEEstadoEntreEmpresas, ',' ORDER BY FENroOrdIdEE) FROM FEFactura"));
 	}
 
 	[Fact]

@@ -23,6 +23,7 @@ public class ProcesarSobreEETests
 	[InlineData("S01", "name")]
 	[InlineData("S02", "certRuc")]
 	[InlineData("S04", "xsd")]
+	[InlineData("S04", "forged")]
 	[InlineData("S05", "count")]
 	[InlineData("S06", "cfeCert")]
 	public void RejectedSobreIsStoredInBSWithItsMotiveAndASignedAck(string motivo, string fault)
@@ -32,6 +33,7 @@ public class ProcesarSobreEETests
 		{
 			"certRuc" => Env.Sobre(cert: Env.OtroCert),
 			"xsd" => Env.Sobre(extra: "<Otro>1</Otro>"),
+			"forged" => Env.Sobre().Replace("<MntTotal>122.00</MntTotal>", "<MntTotal>1.00</MntTotal>"),
 			"count" => Env.Sobre(cantCFE: 3),
 			"cfeCert" => Env.Sobre(cfeCert: Env.OtroCert),
 			_ => Env.Sobre(),

@@ -61,10 +61,15 @@ class Env : IDisposable
 	{
 		mail++;
 		Exec(Db, "INSERT INTO MailMensajesBody (MailMensajeId, EmpresaId, MailMensajeFrom, MailMensajeTo) VALUES (@p0, @p1, 'emisor@x.uy', 'cfe@empresa.uy')", mail, Empresa);
-		var dot = fileName.LastIndexOf('.');
-		Exec(Db, "INSERT INTO MailMensajesBodyAttachments VALUES (@p0, 1, @p1, @p2, @p3)", mail, fileName[..dot], fileName[(dot + 1)..],
-			xml == null ? null : System.Text.Encoding.UTF8.GetBytes(xml));
+		Attach(mail, 1, fileName, xml);
 		return mail;
+	}
+
+	public void Attach(long mail, int id, string fileName, string xml)
+	{
+		var dot = fileName.LastIndexOf('.');
+		Exec(Db, "INSERT INTO MailMensajesBodyAttachments VALUES (@p0, @p1, @p2, @p3, @p4)", mail, id, fileName[..dot], fileName[(dot + 1)..],
+			xml == null ? null : System.Text.Encoding.UTF8.GetBytes(xml));
 	}
 
 	public static string SobreFile => $"SOB_{RucEmisor:D12}_20261210_{IdEmisor}.xml";
@@ -72,13 +77,28 @@ class Env : IDisposable
 	public static string Sobre(X509Certificate2 cert = null, int cantCFE = 2, X509Certificate2 cfeCert = null, string extra = "")
 	{
 		string b64(X509Certificate2 c) => Convert.ToBase64String((c ?? EmisorCert).RawData);
-		string cfe(int nro, X509Certificate2 c) => $"<CFE_Adenda><CFE version=\"1.0\"><eFact><Encabezado><IdDoc><TipoCFE>111</TipoCFE><Serie>A</Serie><Nro>{nro}</Nro><FchEmis>2026-12-09</FchEmis></IdDoc>"
+		string cfe(int nro, X509Certificate2 c) => "<CFE_Adenda>" + Signed($"<CFE xmlns=\"http://cfe.dgi.gub.uy\" version=\"1.0\"><eFact><Encabezado><IdDoc><TipoCFE>111</TipoCFE><Serie>A</Serie><Nro>{nro}</Nro><FchEmis>2026-12-09</FchEmis></IdDoc>"
 			+ $"<Emisor><RUCEmisor>{RucEmisor}</RUCEmisor><RznSoc>Emisor SA</RznSoc></Emisor><Receptor><TipoDocRecep>2</TipoDocRecep><DocRecep>{Ruc}</DocRecep><RznSocRecep>Empresa SA</RznSocRecep></Receptor>"
 			+ $"<Totales><TpoMoneda>UYU</TpoMoneda><MntTotal>122.00</MntTotal><MntPagar>122.00</MntPagar></Totales></Encabezado></eFact>"
-			+ $"<Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\"><KeyInfo><X509Data><X509Certificate>{b64(c)}</X509Certificate></X509Data></KeyInfo></Signature></CFE></CFE_Adenda>";
+			+ "</CFE>", c ?? EmisorCert) + "</CFE_Adenda>";
 		return $"<EnvioCFE_entreEmpresas xmlns=\"http://cfe.dgi.gub.uy\" version=\"1.0\"><Caratula><RutReceptor>{Ruc}</RutReceptor><RUCEmisor>{RucEmisor}</RUCEmisor>{extra}"
 			+ $"<Idemisor>{IdEmisor}</Idemisor><CantCFE>{cantCFE}</CantCFE><Fecha>{Fecha}</Fecha><X509Certificate>{b64(cert)}</X509Certificate></Caratula>"
 			+ cfe(1, null) + cfe(2, cfeCert) + "</EnvioCFE_entreEmpresas>";
+	}
+
+	// Each CFE carries its enveloped signature, as its emitter signs it.
+	static string Signed(string xml, X509Certificate2 cert)
+	{
+		var doc = new XmlDocument { PreserveWhitespace = true };
+		doc.LoadXml(xml);
+		var signed = new SignedXml(doc) { SigningKey = cert.GetRSAPrivateKey() };
+		var reference = new Reference("");
+		reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+		signed.AddReference(reference);
+		signed.KeyInfo.AddClause(new KeyInfoX509Data(cert));
+		signed.ComputeSignature();
+		doc.DocumentElement.AppendChild(doc.ImportNode(signed.GetXml(), true));
+		return doc.DocumentElement.OuterXml;
 	}
 
 	// Runs the sobre job on a valid sobre of two CFEs; returns its SobreEEId.

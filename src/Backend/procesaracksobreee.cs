@@ -137,6 +137,7 @@ namespace GeneXus.Programs {
 						new prcdebugfile(context ).execute(  AV35Pgmname,  StringUtil.Str( (decimal)(AV28SobreEERUTReceptor), 12, 0)) ;
 						new prcdebugfile(context ).execute(  AV35Pgmname,  AV13NomSobreOriginal) ;
 						AV36GXLvl41 = 0;
+						AV16SobreEEId = 0;
 						/* Using cursor P003S3 */
 						pr_default.execute(1, new Object[] {AV10empresaID, AV8ACKSobre.gxTpr_Caratula.gxTpr_Idemisor, AV27SobreEERUTEmisor, AV28SobreEERUTReceptor});
 						while ( (pr_default.getStatus(1) != 101) )

@@ -531,6 +531,11 @@ namespace GeneXus.Programs {
          GXt_boolean9 = AV78error;
          new verificarelesquema(context ).execute(  AV67archivoDelEsquema,  AV96nameSpace,  AV110xmlEntrada, out  AV84FEError, out  GXt_boolean9) ;
          AV78error = GXt_boolean9;
+         if ( ! AV78error && ! AV75cryptoUtilsv2.verifysignatures( AV110xmlEntrada,  AV96nameSpace) )
+         {
+            AV78error = true;
+            AV84FEError = "Firma electrónica no es válida";
+         }
          if ( AV78error )
          {
             GXt_char8 = AV124detalleDeError;
