@@ -96,33 +96,33 @@ public class procesarackcfeee : GXProcedure
          A291MailMensajeBodyAttachmentId = P003T2_A291MailMensajeBodyAttachmentId[0];
          A292MailMensajeBodyAttachmentFile = P003T2_A292MailMensajeBodyAttachmentFile[0];
          W1EmpresaId = A1EmpresaId ;
-         new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  A292MailMensajeBodyAttachmentFile) ;
+         new prcdebugfile(context ).execute(  AV35Pgmname,  A292MailMensajeBodyAttachmentFile) ;
          if ( ! String.IsNullOrEmpty(StringUtil.RTrim( A292MailMensajeBodyAttachmentFile)) )
          {
-            new GeneXus.Programs.prcgetparm(context ).execute(  "MAILCARPETAENVIOADJUNTOS", out  AV30MailCarpetaEnviosAdjunto) ;
-            new GeneXus.Programs.prccrearadjuntospunto(context ).execute( ref  A1EmpresaId, ref  A282MailMensajeId) ;
+            new prcgetparm(context ).execute(  "MAILCARPETAENVIOADJUNTOS", out  AV30MailCarpetaEnviosAdjunto) ;
+            new prccrearadjuntospunto(context ).execute( ref  A1EmpresaId, ref  A282MailMensajeId) ;
             AV31Adjunto = AV30MailCarpetaEnviosAdjunto + StringUtil.Trim( A293MailMensajeBodyAttachmentFileN) + "." + StringUtil.Trim( A294MailMensajeBodyAttachmentFileT) ;
-            new GeneXus.Programs.prccargararchivo(context ).execute(  AV31Adjunto, out  AV9XML, out  AV18errorMsg, out  AV11error) ;
+            new prccargararchivo(context ).execute(  AV31Adjunto, out  AV9XML, out  AV18errorMsg, out  AV11error) ;
             GXt_char1 = AV19archivoDelEsquema;
-            new GeneXus.Programs.prcgetparm(context ).execute(  "DIRECTORIOESQUEMAS", out  GXt_char1) ;
+            new prcgetparm(context ).execute(  "DIRECTORIOESQUEMAS", out  GXt_char1) ;
             AV19archivoDelEsquema = StringUtil.Trim( GXt_char1);
             GXt_char1 = AV20nameSpace;
-            new GeneXus.Programs.prcgetparm(context ).execute(  "NAMESPACECFE", out  GXt_char1) ;
+            new prcgetparm(context ).execute(  "NAMESPACECFE", out  GXt_char1) ;
             AV20nameSpace = StringUtil.Trim( GXt_char1);
             GXt_char1 = AV19archivoDelEsquema;
-            new GeneXus.Programs.prcgetparm(context ).execute(  "XSDACKCFEEE", out  GXt_char1) ;
+            new prcgetparm(context ).execute(  "XSDACKCFEEE", out  GXt_char1) ;
             AV19archivoDelEsquema = StringUtil.Trim( AV19archivoDelEsquema) + StringUtil.Trim( GXt_char1);
             if ( ! AV11error )
             {
                GXt_boolean2 = AV11error;
-               new GeneXus.Programs.verificarelesquema(context ).execute(  AV19archivoDelEsquema,  AV20nameSpace,  AV9XML, out  AV18errorMsg, out  GXt_boolean2) ;
+               new verificarelesquema(context ).execute(  AV19archivoDelEsquema,  AV20nameSpace,  AV9XML, out  AV18errorMsg, out  GXt_boolean2) ;
                AV11error = GXt_boolean2;
             }
             if ( ! AV11error )
             {
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "XML") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "XML") ;
                AV21ACKCFE.FromXml(AV9XML, "");
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "ACKCFE:") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "ACKCFE:") ;
                GX_msglist.addItem(AV21ACKCFE.ToXml(false, true, "ACKCFE", "http://cfe.dgi.gub.uy"));
                AV12NomSobreOriginal = StringUtil.Trim( AV21ACKCFE.gxTpr_Caratula.gxTpr_Nomarch);
                AV13desde = (short)(StringUtil.StringSearch( AV12NomSobreOriginal, "_", 1)+1);
@@ -130,13 +130,13 @@ public class procesarackcfeee : GXProcedure
                AV12NomSobreOriginal = StringUtil.Upper( StringUtil.Substring( AV12NomSobreOriginal, AV13desde, AV14largo));
                AV25SobreEERUTEmisor = (long)(NumberUtil.Val( AV21ACKCFE.gxTpr_Caratula.gxTpr_Rucemisor, "."));
                AV26SobreEERUTReceptor = (long)(NumberUtil.Val( AV21ACKCFE.gxTpr_Caratula.gxTpr_Rucreceptor, "."));
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "empresa") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "empresa") ;
                GX_msglist.addItem(StringUtil.Str( (decimal)(AV10empresaID), 18, 0));
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "SObreEEId") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "SObreEEId") ;
                GX_msglist.addItem(StringUtil.Str( (decimal)(AV21ACKCFE.gxTpr_Caratula.gxTpr_Idemisor), 10, 0));
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEERutEmisor") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEERutEmisor") ;
                GX_msglist.addItem(StringUtil.Str( (decimal)(AV25SobreEERUTEmisor), 12, 0));
-               new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEERutReceptor") ;
+               new prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEERutReceptor") ;
                GX_msglist.addItem(StringUtil.Str( (decimal)(AV26SobreEERUTReceptor), 12, 0));
                /* Using cursor P003T3 */
                pr_default.execute(1, new Object[] {AV10empresaID, AV21ACKCFE.gxTpr_Caratula.gxTpr_Idemisor, AV25SobreEERUTEmisor, AV26SobreEERUTReceptor});
@@ -161,16 +161,16 @@ public class procesarackcfeee : GXProcedure
                   A308SobreeEENomArch = P003T3_A308SobreeEENomArch[0];
                   n308SobreeEENomArch = P003T3_n308SobreeEENomArch[0];
                   AV36GXLvl48 = 1;
-                  new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "Encontro") ;
+                  new prcdebugfile(context ).execute(  AV35Pgmname,  "Encontro") ;
                   A243SobreEEACKCFERecGen = 1;
                   n243SobreEEACKCFERecGen = false;
                   A245SobreEEACKCFE = AV9XML;
                   n245SobreEEACKCFE = false;
                   GXt_char1 = AV27FechaStr;
-                  new GeneXus.Programs.prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  GXt_char1) ;
+                  new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  GXt_char1) ;
                   AV27FechaStr = GXt_char1;
                   GXt_char1 = A308SobreeEENomArch;
-                  new GeneXus.Programs.numerica12string(context ).execute(  A304SobreEERUTEmisor, out  GXt_char1) ;
+                  new numerica12string(context ).execute(  A304SobreEERUTEmisor, out  GXt_char1) ;
                   A308SobreeEENomArch = "Sob_" + StringUtil.Trim( GXt_char1) + "_" + StringUtil.Trim( AV27FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( (decimal)(A236SobreEEId), 10, 0));
                   n308SobreeEENomArch = false;
                   AV15SobreEEId = A236SobreEEId;
@@ -206,12 +206,12 @@ public class procesarackcfeee : GXProcedure
                      while ( AV37GXV1 <= AV21ACKCFE.gxTpr_Ackcfe_det.Count )
                      {
                         AV22ACKCFE_Det = ((SdtACKCFE_Det)AV21ACKCFE.gxTpr_Ackcfe_det.Item(AV37GXV1));
-                        new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "En ACKCFE_DET") ;
-                        new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "empresaID") ;
+                        new prcdebugfile(context ).execute(  AV35Pgmname,  "En ACKCFE_DET") ;
+                        new prcdebugfile(context ).execute(  AV35Pgmname,  "empresaID") ;
                         GX_msglist.addItem(StringUtil.Str( (decimal)(AV10empresaID), 18, 0));
-                        new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEEId") ;
+                        new prcdebugfile(context ).execute(  AV35Pgmname,  "SobreEEId") ;
                         GX_msglist.addItem(StringUtil.Str( (decimal)(AV15SobreEEId), 10, 0));
-                        new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "Nro_Ordinal") ;
+                        new prcdebugfile(context ).execute(  AV35Pgmname,  "Nro_Ordinal") ;
                         GX_msglist.addItem(StringUtil.Str( (decimal)(AV22ACKCFE_Det.gxTpr_Nro_ordinal), 3, 0));
                         /* Using cursor P003T5 */
                         pr_default.execute(3, new Object[] {AV10empresaID, AV15SobreEEId, AV22ACKCFE_Det.gxTpr_Nro_ordinal});
@@ -230,12 +230,12 @@ public class procesarackcfeee : GXProcedure
                            A3FECabId = P003T5_A3FECabId[0];
                            A2FEFechaAlta = P003T5_A2FEFechaAlta[0];
                            AV38GXLvl85 = 1;
-                           new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "Encontro CFE") ;
-                           new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "Estado : ") ;
+                           new prcdebugfile(context ).execute(  AV35Pgmname,  "Encontro CFE") ;
+                           new prcdebugfile(context ).execute(  AV35Pgmname,  "Estado : ") ;
                            GX_msglist.addItem(AV22ACKCFE_Det.gxTpr_Estado);
                            if ( StringUtil.StrCmp(AV22ACKCFE_Det.gxTpr_Estado, "AE") == 0 )
                            {
-                              new GeneXus.Programs.prcdebugfile(context ).execute(  AV35Pgmname,  "Aceptado") ;
+                              new prcdebugfile(context ).execute(  AV35Pgmname,  "Aceptado") ;
                               A232FEEstadoEntreEmpresas = "AE";
                               n232FEEstadoEntreEmpresas = false;
                            }

@@ -80,7 +80,7 @@ namespace GeneXus.Programs {
 			}
 			catch ( Exception e )
 			{
-				GeneXus.Utils.GXUtil.SaveToEventLog("Design", e);
+				GXUtil.SaveToEventLog("Design", e);
 				throw e;
 			}
 		}

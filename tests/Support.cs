@@ -101,7 +101,7 @@ class Env : IDisposable
 		return doc.DocumentElement.OuterXml;
 	}
 
-	// Runs the sobre job on a valid sobre of two CFEs; returns its SobreEEId.
+	// Receives a valid sobre of two CFEs; returns its SobreEEId.
 	public long StoredSobre()
 	{
 		new GeneXus.Programs.procesarsobreee().execute(Empresa, Mail(SobreFile, Sobre()), out var msg, out var err);
